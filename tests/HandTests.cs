@@ -46,25 +46,14 @@ public class HandTests
 		Game.card5 = c[6];
 		TextMesh winstext = new GameObject("hand").AddComponent<TextMesh>();
 
-		Vector2 mass;
-		if (computer)
-		{
-			AiPlayer seat = new GameObject("seat").AddComponent<AiPlayer>();
-			seat.winstext = winstext;
-			seat.cards1 = c[0];
-			seat.cards2 = c[1];
-			seat.Check();
-			mass = seat.mass;
-		}
-		else
-		{
-			Player seat = new GameObject("seat").AddComponent<Player>();
-			seat.winstext = winstext;
-			seat.cards1 = c[0];
-			seat.cards2 = c[1];
-			seat.Check();
-			mass = seat.mass;
-		}
+		// The two classes share no type, so the same calls go to either.
+		GameObject go = new GameObject("seat");
+		dynamic seat = computer ? (Component)go.AddComponent<AiPlayer>() : go.AddComponent<Player>();
+		seat.winstext = winstext;
+		seat.cards1 = c[0];
+		seat.cards2 = c[1];
+		seat.Check();
+		Vector2 mass = seat.mass;
 		Assert.Equal(category, mass.x);
 		Assert.Equal(sum, mass.y);
 		Assert.Equal(text, winstext.text);
