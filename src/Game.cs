@@ -1706,38 +1706,40 @@ public class Game : MonoBehaviour
 		
 		Debug.Log(bankS);
 		
-		// Each tied winner is paid once, guarded by bankWin. Their share is reduced by their
-		// cashD, so a seat that went in short takes less and the difference stays in bankS.
+		// Each tied winner is paid once, guarded by bankWin, an equal share of the pot as it
+		// stood before paying. Their share is reduced by their cashD, so a seat that went in
+		// short takes less and the difference stays in bankS.
+		int share = bankS/kw;
 		for (int i=0; i<kw; i++)
 		{
 			if (you.mass == Win[4] && !you.Out && !you.bankWin)
 			{
-				you.cash += (bankS/kw) - you.cashD;
-				bankS -= bankS/kw - you.cashD;
+				you.cash += share - you.cashD;
+				bankS -= share - you.cashD;
 				you.bankWin = true;
 			}
 			else if (melissa.mass == Win[4] && !melissa.Out && !melissa.bankWin)
 			{
-				melissa.cash += (bankS/kw) - melissa.cashD;
-				bankS -= bankS/kw - melissa.cashD;
+				melissa.cash += share - melissa.cashD;
+				bankS -= share - melissa.cashD;
 				melissa.bankWin = true;
 			}
 			else if (laura.mass == Win[4] && !laura.Out && !laura.bankWin)
 			{
-				laura.cash += (bankS/kw) - laura.cashD;
-				bankS -= bankS/kw - laura.cashD;
+				laura.cash += share - laura.cashD;
+				bankS -= share - laura.cashD;
 				laura.bankWin = true;
 			}
 			else if (sydney.mass == Win[4] && !sydney.Out && !sydney.bankWin)
 			{
-				sydney.cash += (bankS/kw) - sydney.cashD;
-				bankS -= bankS/kw - sydney.cashD;
+				sydney.cash += share - sydney.cashD;
+				bankS -= share - sydney.cashD;
 				sydney.bankWin = true;
 			}
 			else if (kelly.mass == Win[4] && !kelly.Out && !kelly.bankWin)
 			{
-				kelly.cash += (bankS/kw) - kelly.cashD;
-				bankS -= bankS/kw - kelly.cashD;
+				kelly.cash += share - kelly.cashD;
+				bankS -= share - kelly.cashD;
 				kelly.bankWin = true;
 			}
 		}
