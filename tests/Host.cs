@@ -26,10 +26,14 @@ static class Host
 		return new dynamic[] { t.you, t.melissa, t.laura, t.sydney, t.kelly };
 	}
 
-	/// <summary>A new table with the button on seat dealer (0 you .. 4 kelly), blinds posted and cards dealt.</summary>
+	/// <summary>
+	/// A new table with the button on seat dealer (0 you .. 4 kelly), blinds posted and cards dealt.
+	/// From here the ticks come from the test alone; frames only animate.
+	/// </summary>
 	public static Table Dealt(int dealer)
 	{
 		Table t = NewTable();
+		t.game.timeStep = float.PositiveInfinity;
 		Seats(t)[dealer].Dealer = true;
 		Game.GameState = 2;
 		t.game.UpdateLogic();
@@ -42,7 +46,10 @@ static class Host
 		for (float played = 0; played < seconds; played += Table.FrameTime) t.Frame();
 	}
 
-	/// <summary>One step of the hand: on your turn check, else call; otherwise one tick.</summary>
+	/// <summary>
+	/// One step of the hand: on your turn check, else call, with the time for the covers to open
+	/// and close again as at least four ticks give it in play; otherwise one tick.
+	/// </summary>
 	public static void Act(Table t)
 	{
 		bool yourTurn = t.you.activ && !t.you.Out && Game.GameState == 4;
@@ -50,6 +57,7 @@ static class Host
 		if (!yourTurn) return;
 		t.Frames(0.5f);
 		t.Type(Game.shiftCH ? "check" : "call");
+		t.Frames(0.5f);
 	}
 
 	/// <summary>Acts until the game reaches state, at most 300 steps.</summary>
