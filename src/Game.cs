@@ -1584,6 +1584,7 @@ public class Game : MonoBehaviour
 				    p = kelly.raise;
 				}
 				
+				kD = 0;
                 if (p > you.cash)
                 {
                     you.raise += you.cash;
@@ -1595,9 +1596,9 @@ public class Game : MonoBehaviour
                     k = p - you.raise;
                     you.raise = p;
                 }
+                you.cash -= k;
 				
 				if (you.cash <= 0) you.cashD += kD;
-                you.cash -= k;
 				
                 shiftF = false;
                 shiftRA = false;

@@ -74,6 +74,22 @@ public class TableTests
 		Assert.Equal(bet, t.you.raise);
 	}
 
+	[Theory]
+	// Short: you go all-in for 30 and owe the other 70.
+	[InlineData(30, 30, 70)]
+	// Covered to the last chip: nothing owed, whatever the last computer turn left in kD.
+	[InlineData(100, 100, 0)]
+	public void YourCallRecordsWhatItFallsShort(int cash, int raise, int shortfall)
+	{
+		Table t = Host.YourTurn(100);
+		t.you.cash = cash;
+		t.game.kD = 20;
+		t.Type("call");
+		Assert.Equal(raise, t.you.raise);
+		Assert.Equal(0, t.you.cash);
+		Assert.Equal(shortfall, t.you.cashD);
+	}
+
 	[Fact]
 	public void FoldAndAllInActOnYourTurn()
 	{
