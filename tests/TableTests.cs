@@ -186,6 +186,40 @@ public class TableTests
 	}
 
 	[Theory]
+	[InlineData(10, 10, 2000, true)]
+	[InlineData(10, 30, 2000, false)]
+	// A seat that is all-in for less does not hold the round open.
+	[InlineData(30, 10, 0, true)]
+	public void TheOpeningRoundClosesWhenTheTurnIsBackAndTheBetsAreLevel(int yours, int lauras, int laurasCash, bool closes)
+	{
+		Table t = Host.NewTable();
+		Game.GameState = 4;
+		foreach (dynamic seat in Host.Seats(t)) seat.raise = yours;
+		t.laura.raise = lauras;
+		t.laura.cash = laurasCash;
+		t.you.start = true;
+		t.you.activ = true;
+		t.game.Refer47();
+		Assert.Equal(closes ? 5 : 4, Game.GameState);
+	}
+
+	[Fact]
+	public void AComputerSeatCallsRatherThanFoldTheTableBelowThree()
+	{
+		Table t = Host.NewTable();
+		Game.GameState = 4;
+		Game.players = 3;
+		for (int i = 0; i < 40; i++)
+		{
+			t.laura.activ = false;
+			t.melissa.activ = true;
+			t.game.UpdateLogic();
+			Assert.False(t.melissa.Out);
+			Assert.True(t.laura.activ);
+		}
+	}
+
+	[Theory]
 	[InlineData(false, 0, 400, 0)]
 	[InlineData(true, 0, 200, 200)]
 	// Your share is cut by your shortfall; the rest goes to the first seat that owes nothing.
