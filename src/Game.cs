@@ -181,17 +181,19 @@ public class Game : MonoBehaviour
 				Object.Destroy(you.cards1_go.gameObject);
 				Object.Destroy(you.cards2_go.gameObject);
 				
-				Object.Destroy(melissa.cards1_go.gameObject);
-				Object.Destroy(melissa.cards2_go.gameObject);
+				// A computer seat that sat the last hand out was dealt no cards; its old ones are
+				// already gone.
+				if (melissa.cards1_go) Object.Destroy(melissa.cards1_go.gameObject);
+				if (melissa.cards2_go) Object.Destroy(melissa.cards2_go.gameObject);
 				
-				Object.Destroy(laura.cards1_go.gameObject);
-				Object.Destroy(laura.cards2_go.gameObject);
+				if (laura.cards1_go) Object.Destroy(laura.cards1_go.gameObject);
+				if (laura.cards2_go) Object.Destroy(laura.cards2_go.gameObject);
 				
-				Object.Destroy(sydney.cards1_go.gameObject);
-				Object.Destroy(sydney.cards2_go.gameObject);
+				if (sydney.cards1_go) Object.Destroy(sydney.cards1_go.gameObject);
+				if (sydney.cards2_go) Object.Destroy(sydney.cards2_go.gameObject);
 				
-				Object.Destroy(kelly.cards1_go.gameObject);
-				Object.Destroy(kelly.cards2_go.gameObject);
+				if (kelly.cards1_go) Object.Destroy(kelly.cards1_go.gameObject);
+				if (kelly.cards2_go) Object.Destroy(kelly.cards2_go.gameObject);
 				
 				Object.Destroy(card1_go.gameObject);
 				Object.Destroy(card2_go.gameObject);
