@@ -1894,28 +1894,28 @@ public class Game : MonoBehaviour
 	
 	/// <summary>
 	/// Closes the round, setting GameState to 5, when every seat still in has bet the same as the
-	/// first seat in, or has no cash left. Seats with no cash cannot match, so they do not block
-	/// closing.
+	/// first seat in that still has cash, or has no cash left. Seats with no cash cannot match, so
+	/// they neither block closing nor set the bet to match.
 	/// </summary>
 	public void _Refer()
 	{
-		if (!you.Out)
+		if (!you.Out && you.cash != 0)
 		{
 			refer = you.raise;
 		}
-		else if (!melissa.Out)
+		else if (!melissa.Out && melissa.cash != 0)
 		{
 			refer = melissa.raise;
 		}
-		else if (!laura.Out)
+		else if (!laura.Out && laura.cash != 0)
 		{
 			refer = laura.raise;
 		}
-		else if (!sydney.Out)
+		else if (!sydney.Out && sydney.cash != 0)
 		{
 			refer = sydney.raise;
 		}
-		else if (!kelly.Out)
+		else if (!kelly.Out && kelly.cash != 0)
 		{
 			refer = kelly.raise;
 		}

@@ -186,17 +186,20 @@ public class TableTests
 	}
 
 	[Theory]
-	[InlineData(10, 10, 2000, true)]
-	[InlineData(10, 30, 2000, false)]
-	// A seat that is all-in for less does not hold the round open.
-	[InlineData(30, 10, 0, true)]
-	public void TheOpeningRoundClosesWhenTheTurnIsBackAndTheBetsAreLevel(int yours, int lauras, int laurasCash, bool closes)
+	[InlineData(10, 2, 10, 2000, true)]
+	[InlineData(10, 2, 30, 2000, false)]
+	// A seat that is all-in for less does not hold the round open, nor, when it is you, set the
+	// bet the others must match.
+	[InlineData(30, 2, 10, 0, true)]
+	[InlineData(30, 0, 10, 0, true)]
+	public void TheOpeningRoundClosesWhenTheTurnIsBackAndTheBetsAreLevel(int bet, int seat, int seatsBet, int seatsCash, bool closes)
 	{
 		Table t = Host.NewTable();
 		Game.GameState = 4;
-		foreach (dynamic seat in Host.Seats(t)) seat.raise = yours;
-		t.laura.raise = lauras;
-		t.laura.cash = laurasCash;
+		dynamic[] seats = Host.Seats(t);
+		foreach (dynamic s in seats) s.raise = bet;
+		seats[seat].raise = seatsBet;
+		seats[seat].cash = seatsCash;
 		t.you.start = true;
 		t.you.activ = true;
 		t.game.Refer47();
