@@ -1752,12 +1752,18 @@ public class Game : MonoBehaviour
 		
 		// Any chips left after paying winners are worked out from the fixed total of 10000 (five
 		// stacks of 2000) minus all stacks. The else-if chain gives the whole remainder to the
-		// first seat in table order with no shortfall.
+		// first seat in table order still in with no shortfall; when every seat still in is short,
+		// to the first seat with none that folded.
 		if(bankS != 0)
 		{
 			bankS = 10000 - (you.cash + melissa.cash + laura.cash + sydney.cash + kelly.cash);
 			
-			if (you.cashD == 0)					{ k += 1; }
+			if (you.cashD == 0 && !you.Out)					{ k += 1; }
+			else if (melissa.cashD == 0 && !melissa.Out)	{ k += 1; }
+			else if (laura.cashD == 0 && !laura.Out)	{ k += 1; }
+			else if (sydney.cashD == 0 && !sydney.Out)	{ k += 1; }
+			else if (kelly.cashD == 0 && !kelly.Out)	{ k += 1; }
+			else if (you.cashD == 0)					{ k += 1; }
 			else if (melissa.cashD == 0 && !melissa.OutEnd)	{ k += 1; }
 			else if (laura.cashD == 0 && !laura.OutEnd)	{ k += 1; }
 			else if (sydney.cashD == 0 && !sydney.OutEnd)	{ k += 1; }
@@ -1765,7 +1771,12 @@ public class Game : MonoBehaviour
 			
 			Debug.Log(k);
 			
-			if (you.cashD == 0)				{ you.cash += bankS/k; }
+			if (you.cashD == 0 && !you.Out)				{ you.cash += bankS/k; }
+			else if (melissa.cashD == 0 && !melissa.Out)	{ melissa.cash += bankS/k; }
+			else if (laura.cashD == 0 && !laura.Out)	{ laura.cash += bankS/k; }
+			else if (sydney.cashD == 0 && !sydney.Out)	{ sydney.cash += bankS/k; }
+			else if (kelly.cashD == 0 && !kelly.Out)	{ kelly.cash += bankS/k; }
+			else if (you.cashD == 0)				{ you.cash += bankS/k; }
 			else if (melissa.cashD == 0 && !melissa.OutEnd)	{ melissa.cash += bankS/k; }
 			else if (laura.cashD == 0 && !laura.OutEnd)	{ laura.cash += bankS/k; }
 			else if (sydney.cashD == 0 && !sydney.OutEnd)	{ sydney.cash += bankS/k; }

@@ -229,6 +229,45 @@ public class TableTests
 	[InlineData(false, 100, 300, 100)]
 	public void TheShowdownRanksTheHandsAndPaysThePot(bool tie, int youShort, int youWin, int melissaWin)
 	{
+		Table t = Showdown(tie);
+		dynamic[] seats = Host.Seats(t);
+		t.you.cashD = youShort;
+
+		Game.GameState = 7;
+		t.game.UpdateLogic();
+		t.Frame();
+		Assert.Equal(1920 + youWin, t.you.cash);
+		Assert.Equal(1920 + melissaWin, t.melissa.cash);
+		Assert.Equal(10000, seats.Sum(s => (int)s.cash));
+		string[] screen = Host.Lines(t);
+		Assert.Contains("you hand Pair", screen);
+		Assert.Contains("you wins", screen);
+		Assert.Equal(tie, screen.Contains("melissa wins"));
+		// The computer seats still in turn their cards up; the one that folded does not.
+		Assert.True(t.melissa.cards1_go.renderer.enabled && t.kelly.cards2_go.renderer.enabled);
+		Assert.False(t.laura.cards1_go.renderer.enabled);
+	}
+
+	[Theory]
+	[InlineData(0, 0, 100)]
+	// With every seat still in short, the seat that folded owing nothing takes it.
+	[InlineData(50, 100, 0)]
+	public void WhatAShortWinnerCannotTakeGoesToASeatStillInOwingNothing(int othersShort, int youGet, int sydneyGets)
+	{
+		Table t = Showdown(false);
+		t.you.Out = true;
+		t.melissa.cashD = 100;
+		t.sydney.cashD = t.kelly.cashD = othersShort;
+		Game.GameState = 7;
+		t.game.UpdateLogic();
+		Assert.Equal(1920 + 300, t.melissa.cash);
+		Assert.Equal(1920 + youGet, t.you.cash);
+		Assert.Equal(1920 + sydneyGets, t.sydney.cash);
+	}
+
+	/// <summary>A dealt table at the showdown: 400 in the pot, 1920 a seat, laura folded.</summary>
+	static Table Showdown(bool tie)
+	{
 		Table t = Host.Dealt(4);
 		dynamic[] seats = Host.Seats(t);
 		Game.card1 = new Vector2(0, 0);
@@ -252,22 +291,8 @@ public class TableTests
 			seats[i].cash = 1920;
 		}
 		t.laura.Out = true;
-		t.you.cashD = youShort;
 		Game.bankS = 400;
-
-		Game.GameState = 7;
-		t.game.UpdateLogic();
-		t.Frame();
-		Assert.Equal(1920 + youWin, t.you.cash);
-		Assert.Equal(1920 + melissaWin, t.melissa.cash);
-		Assert.Equal(10000, seats.Sum(s => (int)s.cash));
-		string[] screen = Host.Lines(t);
-		Assert.Contains("you hand Pair", screen);
-		Assert.Contains("you wins", screen);
-		Assert.Equal(tie, screen.Contains("melissa wins"));
-		// The computer seats still in turn their cards up; the one that folded does not.
-		Assert.True(t.melissa.cards1_go.renderer.enabled && t.kelly.cards2_go.renderer.enabled);
-		Assert.False(t.laura.cards1_go.renderer.enabled);
+		return t;
 	}
 
 	[Fact]
