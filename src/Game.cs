@@ -1031,7 +1031,7 @@ public class Game : MonoBehaviour
 	                {
 						// In a raise, a 1 on a 0..4 roll after the opening round bets cash/5 in
 						// units of 5, which is the whole stack rounded down to 5. Otherwise the
-						// unit count is drawn so it at least covers the gap to a reference seat.
+						// unit count is drawn from the gap to a reference seat.
 						chance = Mathf.RoundToInt(Random.Range(0f, 4f));
 						
 						if (chance == 1 && GameSt != 0) k = melissa.cash/5;
@@ -1047,6 +1047,11 @@ public class Game : MonoBehaviour
 						// Converts units back to chips, so raises are multiples of 5 unless capped
 						// by the stack.
 						k = k*5;
+						
+						// A draw short of the call to the highest bet still in is raised to that
+						// call, so a raise never falls below the call nor takes chips back.
+						int p = Mathf.Max(you.Out ? 0 : you.raise, melissa.Out ? 0 : melissa.raise, laura.Out ? 0 : laura.raise, sydney.Out ? 0 : sydney.raise, kelly.Out ? 0 : kelly.raise);
+						if (k < p - melissa.raise) k = p - melissa.raise;
 						
 						// Caps the raise at the stack, so cash never goes negative.
 						if (k > melissa.cash) k = melissa.cash;
@@ -1129,6 +1134,9 @@ public class Game : MonoBehaviour
 						
 						k = k*5;
 						
+						int p = Mathf.Max(you.Out ? 0 : you.raise, melissa.Out ? 0 : melissa.raise, laura.Out ? 0 : laura.raise, sydney.Out ? 0 : sydney.raise, kelly.Out ? 0 : kelly.raise);
+						if (k < p - laura.raise) k = p - laura.raise;
+						
 						if (k > laura.cash) k = laura.cash;
 						laura.raise += k; laura.cash -= k;
 						
@@ -1209,6 +1217,9 @@ public class Game : MonoBehaviour
 						
 						k = k*5;
 						
+						int p = Mathf.Max(you.Out ? 0 : you.raise, melissa.Out ? 0 : melissa.raise, laura.Out ? 0 : laura.raise, sydney.Out ? 0 : sydney.raise, kelly.Out ? 0 : kelly.raise);
+						if (k < p - sydney.raise) k = p - sydney.raise;
+						
 						if (k > sydney.cash) k = sydney.cash;
 						sydney.raise += k; sydney.cash -= k;
 						
@@ -1288,6 +1299,9 @@ public class Game : MonoBehaviour
 						}
 						
 						k = k*5;
+						
+						int p = Mathf.Max(you.Out ? 0 : you.raise, melissa.Out ? 0 : melissa.raise, laura.Out ? 0 : laura.raise, sydney.Out ? 0 : sydney.raise, kelly.Out ? 0 : kelly.raise);
+						if (k < p - kelly.raise) k = p - kelly.raise;
 						
 						if (k > kelly.cash) k = kelly.cash;
 						kelly.raise += k; kelly.cash -= k;

@@ -222,6 +222,27 @@ public class TableTests
 		}
 	}
 
+	[Fact]
+	public void AComputerBetsAtLeastTheHighestBetStillIn()
+	{
+		Table t = Host.NewTable();
+		Game.GameState = 4;
+		Game.players = 3;
+		for (int i = 0; i < 40; i++)
+		{
+			// You, the seat its raise is drawn from, bet less than melissa; kelly bet more.
+			t.you.raise = 10;
+			t.melissa.raise = 50;
+			t.melissa.cash = 1950;
+			t.kelly.raise = 100;
+			t.laura.activ = false;
+			t.melissa.activ = true;
+			t.game.UpdateLogic();
+			Assert.InRange(t.melissa.raise, 100, 2000);
+			Assert.Equal(2000, t.melissa.raise + t.melissa.cash);
+		}
+	}
+
 	[Theory]
 	[InlineData(false, 0, 400, 0)]
 	[InlineData(true, 0, 200, 200)]

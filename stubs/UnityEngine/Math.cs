@@ -60,6 +60,7 @@ namespace UnityEngine
 		/// <summary>Halves go to the even number, as Math.Round.</summary>
 		public static float Round(float f) { return (float)Math.Round(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
+		public static int Max(params int[] values) { return System.Linq.Enumerable.Max(values); }
 	}
 
 	public static class Random
