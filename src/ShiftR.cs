@@ -52,7 +52,8 @@ void  Update() {
 	 		renderer.enabled = true;
 		
 			// The starting bet is five above the last active AI player's raise, checked from kelly
-			// back to melissa; if all are out, k keeps its old value.
+			// back to melissa; if all are out, k keeps its old value. Like the plus button, it is
+			// capped at the player's cash.
 			if(!kelly.Out){
 				k = kelly.raise + 5;
 				}
@@ -64,6 +65,9 @@ void  Update() {
 				}
 			else if(!melissa.Out){
 				k = melissa.raise + 5;
+			}
+			if(k > you.cash){
+			k = you.cash;
 			}
 
 			raiseText1.text = "" + k;
@@ -129,8 +133,7 @@ void  Update() {
 				UI.button = null;
 				UI.butt = 0;
 				k = k + 5;
-				// The bet is capped at nine steps above the minimum, then at the player's cash, so
-				// cash below k1 can push k under the minimum.
+				// The bet is capped at nine steps above the minimum, then at the player's cash.
 				if(k > (k1 + 45)){
 				k = k1 + 45;
 				}

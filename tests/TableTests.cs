@@ -136,6 +136,16 @@ public class TableTests
 		Assert.Equal(62, t.you.raise);
 		Assert.Equal(0, t.you.cash);
 		Assert.True(t.melissa.activ);
+
+		// With less cash than the smallest raise, the dialog starts at your cash.
+		t = Host.YourTurn(100);
+		t.you.cash = 60;
+		t.Type("raise");
+		t.Frames(0.5f);
+		Assert.Equal("60", t.raiseDialog.raiseText1.text);
+		t.Type("raisebutton");
+		Assert.Equal(60, t.you.raise);
+		Assert.Equal(0, t.you.cash);
 	}
 
 	[Fact]
