@@ -1549,6 +1549,7 @@ public class Game : MonoBehaviour
 				
 				// If the bet to match exceeds the human's cash, kD is the shortfall. It only
 				// counts as cashD when the human has no cash left.
+				kD = 0;
 				if (!kelly.Out)
 				{
 					if (kelly.raise > you.cash) kD = kelly.raise - you.raise;

@@ -76,15 +76,17 @@ public class TableTests
 
 	[Theory]
 	// Short: you go all-in for 30 and owe the other 70.
-	[InlineData(30, 30, 70)]
+	[InlineData("call", 100, 30, 30, 70)]
 	// Covered to the last chip: nothing owed, whatever the last computer turn left in kD.
-	[InlineData(100, 100, 0)]
-	public void YourCallRecordsWhatItFallsShort(int cash, int raise, int shortfall)
+	[InlineData("call", 100, 100, 100, 0)]
+	// All-in from an earlier round, with nothing to match: nothing more owed.
+	[InlineData("check", 0, 0, 0, 0)]
+	public void YourCallOrCheckRecordsWhatItFallsShort(string button, int bet, int cash, int raise, int shortfall)
 	{
-		Table t = Host.YourTurn(100);
+		Table t = Host.YourTurn(bet);
 		t.you.cash = cash;
 		t.game.kD = 20;
-		t.Type("call");
+		t.Type(button);
 		Assert.Equal(raise, t.you.raise);
 		Assert.Equal(0, t.you.cash);
 		Assert.Equal(shortfall, t.you.cashD);
