@@ -763,8 +763,7 @@ public class AiPlayer : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Counts cards sharing card j's suit; exactly five is needed, so six or seven of one suit are
-	/// not matched. y sums those ranks.
+	/// Counts cards sharing card j's suit; five or more are needed, and y sums those ranks.
 	/// </summary>
 	public void Flush ()
 	{
@@ -807,7 +806,7 @@ public class AiPlayer : MonoBehaviour
 				k++;
 				mass.y += Cards[6].y;
 			}
-			if (k == 5)
+			if (k >= 5)
 			{
 				if (Cards[j] == cards1 || Cards[j] == cards2)
 				{

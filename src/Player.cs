@@ -718,7 +718,7 @@ public class Player : MonoBehaviour
     public void Flush()
     {
     
-        // Counts the cards sharing card i's suit. Exactly five qualifies, y sums their ranks, and
+        // Counts the cards sharing card i's suit. Five or more qualify, y sums their ranks, and
         // card i must be a hole card.
         for (int i = 0; i < 7; i++)
         {
@@ -763,7 +763,7 @@ public class Player : MonoBehaviour
                 mass.y += Cards[6].y;
             }
 
-            if (k == 5)
+            if (k >= 5)
             {
                 if (Cards[i] == cards1 || Cards[i] == cards2)
                 {

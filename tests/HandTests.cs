@@ -17,6 +17,8 @@ public class HandTests
 			new object[] { new float[] { 0,12, 1,12,  2,12, 3,12, 0,3, 1,5, 2,7 }, 7, 48, "Four of\na Kind" },
 			new object[] { new float[] { 0,10, 1,10,  2,10, 0,2, 1,2, 2,5, 3,7 }, 6, 34, "Full House" },
 			new object[] { new float[] { 2,12, 2,1,  2,4, 2,7, 2,9, 0,3, 1,10 }, 5, 33, "Flush" },
+			// Six of one suit are a flush too; y sums all six.
+			new object[] { new float[] { 2,12, 0,3,  2,1, 2,4, 2,7, 2,9, 2,10 }, 5, 43, "Flush" },
 			new object[] { new float[] { 0,3, 1,4,  2,5, 3,6, 0,7, 1,11, 2,0 }, 4, 25, "Straight" },
 			new object[] { new float[] { 0,10, 1,10,  2,10, 3,2, 0,5, 1,7, 2,12 }, 3, 30, "Three of\na Kind" },
 			new object[] { new float[] { 0,2, 1,9,  2,2, 3,9, 0,5, 1,7, 2,12 }, 2, 22, "Two Pair" },
