@@ -819,7 +819,7 @@ public class AiPlayer : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Needs three of a rank (n) plus exactly two of a different rank; y is the sum of all five
+	/// Needs three of a rank (n) plus two or more of a different rank; y is the sum of those
 	/// ranks.
 	/// </summary>
 	public void Full_House () {
@@ -911,7 +911,7 @@ public class AiPlayer : MonoBehaviour
 						k++;
 						n1 += (int)Cards[6].y;
 					}
-					if (k == 2)
+					if (k >= 2)
 					{
 						if (Cards[j] == cards1 || Cards[j] == cards2 ||
 						    Cards[j1] == cards1 || Cards[j1] == cards2)

@@ -779,7 +779,7 @@ public class Player : MonoBehaviour
     public void Full_House()
     {
 
-        // Needs a rank held exactly three times, stored in n, and then another rank held exactly
+        // Needs a rank held exactly three times, stored in n, and then another rank held at least
         // twice. Three queens (10) plus a pair of fours (2) give y = 30 + 4 = 34.
         for (int i = 0; i < 7; i++)
         {
@@ -871,7 +871,7 @@ public class Player : MonoBehaviour
                         k++;
                         n2 += (int)Cards[6].y;
                     }
-                    if (k == 2)
+                    if (k >= 2)
                     {
                         if (Cards[i] == cards1 || Cards[i] == cards2 || Cards[j] == cards1 || Cards[j] == cards2)
                         {

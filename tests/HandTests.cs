@@ -16,6 +16,8 @@ public class HandTests
 			new object[] { new float[] { 1,5, 1,6,  1,3, 1,4, 1,7, 2,11, 3,0 }, 8, 25, "Straight\nFlush" },
 			new object[] { new float[] { 0,12, 1,12,  2,12, 3,12, 0,3, 1,5, 2,7 }, 7, 48, "Four of\na Kind" },
 			new object[] { new float[] { 0,10, 1,10,  2,10, 0,2, 1,2, 2,5, 3,7 }, 6, 34, "Full House" },
+			// Two threes of a kind make a full house; y sums all six.
+			new object[] { new float[] { 0,10, 1,10,  2,10, 0,2, 1,2, 2,2, 3,7 }, 6, 36, "Full House" },
 			new object[] { new float[] { 2,12, 2,1,  2,4, 2,7, 2,9, 0,3, 1,10 }, 5, 33, "Flush" },
 			// Six of one suit are a flush too; y sums all six.
 			new object[] { new float[] { 2,12, 0,3,  2,1, 2,4, 2,7, 2,9, 2,10 }, 5, 43, "Flush" },
