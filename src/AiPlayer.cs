@@ -404,16 +404,16 @@ public class AiPlayer : MonoBehaviour
 		winstext.text = "High Card";
 	}
 	/// <summary>
-	/// Bubble sorts by rank ascending, then looks for five consecutive same-suit ranks starting at
-	/// index 8 (ten to ace). Only g 0..2 is tried, which covers every five-card window in seven
-	/// cards.
+	/// Bubble sorts by suit, then rank ascending, then looks for five consecutive same-suit ranks
+	/// starting at index 8 (ten to ace). Only g 0..2 is tried, which covers every five-card window
+	/// in seven cards.
 	/// </summary>
 	public void Royal_Flush () {
 		for (int j = 0; j < Cards.Length; j++)
 		{
 			for (int n = 0; n < Cards.Length-1; n++)
 			{
-				if (Cards[n].y > Cards[n+1].y)
+				if (Cards[n].x > Cards[n+1].x || (Cards[n].x == Cards[n+1].x && Cards[n].y > Cards[n+1].y))
 				{
 					Vector2 card1;
 					card1 = Cards[n];
@@ -451,15 +451,14 @@ public class AiPlayer : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// As Royal_Flush without the ten-start rule. The run must be adjacent after sorting, so a
-	/// duplicate rank between the suited cards hides it.
+	/// As Royal_Flush without the ten-start rule.
 	/// </summary>
 	public void Straight_Flush () {
 		for (int j = 0; j < Cards.Length; j++)
 		{
 			for (int n = 0; n < Cards.Length-1; n++)
 			{
-				if (Cards[n].y > Cards[n+1].y)
+				if (Cards[n].x > Cards[n+1].x || (Cards[n].x == Cards[n+1].x && Cards[n].y > Cards[n+1].y))
 				{
 					Vector2 card1;
 					card1 = Cards[n];

@@ -282,8 +282,8 @@ public class Player : MonoBehaviour
             // This must run first because every evaluator reads the Cards array it rebuilds.
             Identif_INIT();
 
-            // Royal_Flush also sorts Cards by rank in place, and all later steps see that order.
-            // Hole cards are matched by value, so the reordering does not lose them.
+            // Royal_Flush also sorts Cards by suit and rank in place, and the steps up to Flush see
+            // that order. Hole cards are matched by value, so the reordering does not lose them.
             Royal_Flush();
 
             if (!Win)
@@ -359,12 +359,13 @@ public class Player : MonoBehaviour
     public void Royal_Flush()
     {
      
-        // Bubble sort by ascending rank, using seven passes over seven cards.
+        // Bubble sort by suit, then ascending rank, using seven passes over seven cards, so no card
+        // of another suit stands inside a suited run.
         for (int i = 0; i < Cards.Length; i++)
         {
             for (int j = 0; j < Cards.Length - 1; j++)
             {
-                if (Cards[j].y > Cards[j + 1].y)
+                if (Cards[j].x > Cards[j + 1].x || (Cards[j].x == Cards[j + 1].x && Cards[j].y > Cards[j + 1].y))
                 {
 
                     Vector2 temp = Cards[j];
@@ -405,7 +406,7 @@ public class Player : MonoBehaviour
         {
             for (int j = 0; j < Cards.Length - 1; j++)
             {
-                if (Cards[j].y > Cards[j + 1].y)
+                if (Cards[j].x > Cards[j + 1].x || (Cards[j].x == Cards[j + 1].x && Cards[j].y > Cards[j + 1].y))
                 {
 
                     Vector2 temp = Cards[j];

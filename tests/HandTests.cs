@@ -14,6 +14,9 @@ public class HandTests
 		{
 			new object[] { new float[] { 0,12, 0,11,  0,10, 0,9, 0,8, 1,2, 2,3 }, 9, 50, "Royal Flush" },
 			new object[] { new float[] { 1,5, 1,6,  1,3, 1,4, 1,7, 2,11, 3,0 }, 8, 25, "Straight\nFlush" },
+			// A card of another suit with a rank inside the run does not break it.
+			new object[] { new float[] { 1,5, 1,6,  1,7, 3,7, 1,8, 1,9, 2,0 }, 8, 35, "Straight\nFlush" },
+			new object[] { new float[] { 0,12, 0,11,  0,10, 2,10, 0,9, 0,8, 1,2 }, 9, 50, "Royal Flush" },
 			new object[] { new float[] { 0,12, 1,12,  2,12, 3,12, 0,3, 1,5, 2,7 }, 7, 48, "Four of\na Kind" },
 			new object[] { new float[] { 0,10, 1,10,  2,10, 0,2, 1,2, 2,5, 3,7 }, 6, 34, "Full House" },
 			// Two threes of a kind make a full house; y sums all six.
