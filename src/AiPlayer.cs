@@ -467,7 +467,8 @@ public class AiPlayer : MonoBehaviour
 				}
 			}
 		}
-		for (int g = 0; g < 3; g++)
+		// The highest window first.
+		for (int g = 2; g >= 0; g--)
 		{
 			mass = new Vector2 (0, 0);
 			if (Cards[g].y + 1 == Cards[g+1].y && Cards[g].x == Cards[g+1].x &&
@@ -485,16 +486,18 @@ public class AiPlayer : MonoBehaviour
 					winstext.text = "Straight\nFlush";
 					mass.x = 8;
 					mass.y = Cards[g].y + Cards[g+1].y  + Cards[g+2].y + Cards[g+3].y + Cards[g+4].y;
-					g = 3;
+					g = -1;
 				}
 			}
 		}
 	}
 	/// <summary>
-	/// Five adjacent ranks after sorting, suit ignored; a duplicated rank inside the run breaks the
-	/// adjacency check.
+	/// Five adjacent ranks after sorting, suit ignored; a duplicated rank is moved behind the
+	/// distinct ranks, and an ace also counts below the two.
 	/// </summary>
 	public void Straight () {
+		// From the dealt order again, so that a hole card comes first among cards of its rank.
+		Identif_INIT ();
 		for (int j = 0; j < Cards.Length; j++)
 		{
 			for (int n = 0; n < Cards.Length-1; n++)
@@ -508,7 +511,23 @@ public class AiPlayer : MonoBehaviour
 				}
 			}
 		}
-		for (int g = 0; g < 3; g++)
+		// A card whose rank is already in front of it moves on past the higher ranks, so the
+		// distinct ranks come first in order and a run of five stands in one window.
+		for (int j = 0; j < Cards.Length; j++)
+		{
+			for (int n = 1; n < Cards.Length-1; n++)
+			{
+				if (Cards[n].y <= Cards[n-1].y)
+				{
+					Vector2 card1;
+					card1 = Cards[n];
+					Cards[n] = Cards[n+1];
+					Cards[n+1] = card1;
+				}
+			}
+		}
+		// The highest window first.
+		for (int g = 2; g >= 0; g--)
 		{
 			mass = new Vector2 (0, 0);
 			if (Cards[g].y + 1 == Cards[g+1].y && 
@@ -526,7 +545,25 @@ public class AiPlayer : MonoBehaviour
 					winstext.text = "Straight";
 					mass.x = 4;
 					mass.y = Cards[g].y + Cards[g+1].y  + Cards[g+2].y + Cards[g+3].y + Cards[g+4].y;
-					g = 3;
+					g = -1;
+				}
+			}
+		}
+		// Ace to five: the ace counts below the two, so y = -1 + 0 + 1 + 2 + 3 = 5, the lowest.
+		for (int g = 4; g < 7 && Win == false; g++)
+		{
+			if (Cards[g].y == 12 && Cards[0].y == 0 && Cards[1].y == 1 && Cards[2].y == 2 && Cards[3].y == 3)
+			{
+				if (Cards[0] == cards1 || Cards[0] == cards2 ||
+				    Cards[1] == cards1 || Cards[1] == cards2 ||
+				    Cards[2] == cards1 || Cards[2] == cards2 ||
+				    Cards[3] == cards1 || Cards[3] == cards2 ||
+				    Cards[g] == cards1 || Cards[g] == cards2)
+				{
+					Win = true;
+					winstext.text = "Straight";
+					mass.x = 4;
+					mass.y = 5;
 				}
 			}
 		}

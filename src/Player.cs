@@ -283,7 +283,8 @@ public class Player : MonoBehaviour
             Identif_INIT();
 
             // Royal_Flush also sorts Cards by suit and rank in place, and the steps up to Flush see
-            // that order. Hole cards are matched by value, so the reordering does not lose them.
+            // that order; Straight orders them anew for the steps after it. Hole cards are matched
+            // by value, so the reordering does not lose them.
             Royal_Flush();
 
             if (!Win)
@@ -416,9 +417,9 @@ public class Player : MonoBehaviour
             }
         }
 
-        // Same check as Royal_Flush but from any starting rank. Three through seven of one suit
-        // (ranks 1 to 5) gives y = 15.
-        for (int j = 0; j < 3; j++)
+        // Same check as Royal_Flush but from any starting rank, the highest window first. Three
+        // through seven of one suit (ranks 1 to 5) gives y = 15.
+        for (int j = 2; j >= 0; j--)
         {
             mass = Vector2.zero;
             if (Cards[j].y + 1 == Cards[j + 1].y && Cards[j].x == Cards[j + 1].x && Cards[j + 1].y + 1 == Cards[j + 2].y && Cards[j + 1].x == Cards[j + 2].x && Cards[j + 2].y + 1 == Cards[j + 3].y && Cards[j + 2].x == Cards[j + 3].x && Cards[j + 3].y + 1 == Cards[j + 4].y && Cards[j + 3].x == Cards[j + 4].x)
@@ -437,7 +438,8 @@ public class Player : MonoBehaviour
 
     public void Straight()
     {
-        
+        // From the dealt order again, so that a hole card comes first among cards of its rank.
+        Identif_INIT();
 
         // Sort Cards
         for (int i = 0; i < Cards.Length; i++)
@@ -454,9 +456,23 @@ public class Player : MonoBehaviour
             }
         }
 
+        // A card whose rank is already in front of it moves on past the higher ranks, so the
+        // distinct ranks come first in order and a run of five stands in one window.
+        for (int i = 0; i < Cards.Length; i++)
+        {
+            for (int j = 1; j < Cards.Length - 1; j++)
+            {
+                if (Cards[j].y <= Cards[j - 1].y)
+                {
+                    Vector2 temp = Cards[j];
+                    Cards[j] = Cards[j + 1];
+                    Cards[j + 1] = temp;
+                }
+            }
+        }
 
-        // Check
-        for (int j = 0; j < 3; j++)
+        // Check, the highest window first
+        for (int j = 2; j >= 0; j--)
         {
             mass = Vector2.zero;
             // Only ranks are checked here; suit is ignored. Five through nine (ranks 3 to 7) gives
@@ -470,6 +486,21 @@ public class Player : MonoBehaviour
                     mass.x = 4;
                     mass.y = Cards[j].y + Cards[j + 1].y + Cards[j + 2].y + Cards[j + 3].y + Cards[j + 4].y;
                     break;
+                }
+            }
+        }
+
+        // Ace to five: the ace counts below the two, so y = -1 + 0 + 1 + 2 + 3 = 5, the lowest.
+        for (int j = 4; j < 7 && !Win; j++)
+        {
+            if (Cards[j].y == 12 && Cards[0].y == 0 && Cards[1].y == 1 && Cards[2].y == 2 && Cards[3].y == 3)
+            {
+                if (Cards[0] == cards1 || Cards[0] == cards2 || Cards[1] == cards1 || Cards[1] == cards2 || Cards[2] == cards1 || Cards[2] == cards2 || Cards[3] == cards1 || Cards[3] == cards2 || Cards[j] == cards1 || Cards[j] == cards2)
+                {
+                    Win = true;
+                    winstext.text = "Straight";
+                    mass.x = 4;
+                    mass.y = 5;
                 }
             }
         }

@@ -16,6 +16,8 @@ public class HandTests
 			new object[] { new float[] { 1,5, 1,6,  1,3, 1,4, 1,7, 2,11, 3,0 }, 8, 25, "Straight\nFlush" },
 			// A card of another suit with a rank inside the run does not break it.
 			new object[] { new float[] { 1,5, 1,6,  1,7, 3,7, 1,8, 1,9, 2,0 }, 8, 35, "Straight\nFlush" },
+			// Of six in a row the highest five count.
+			new object[] { new float[] { 1,2, 1,3,  1,4, 1,5, 1,6, 1,7, 2,0 }, 8, 25, "Straight\nFlush" },
 			new object[] { new float[] { 0,12, 0,11,  0,10, 2,10, 0,9, 0,8, 1,2 }, 9, 50, "Royal Flush" },
 			new object[] { new float[] { 0,12, 1,12,  2,12, 3,12, 0,3, 1,5, 2,7 }, 7, 48, "Four of\na Kind" },
 			new object[] { new float[] { 0,10, 1,10,  2,10, 0,2, 1,2, 2,5, 3,7 }, 6, 34, "Full House" },
@@ -25,6 +27,10 @@ public class HandTests
 			// Six of one suit are a flush too; y sums all six.
 			new object[] { new float[] { 2,12, 0,3,  2,1, 2,4, 2,7, 2,9, 2,10 }, 5, 43, "Flush" },
 			new object[] { new float[] { 0,3, 1,4,  2,5, 3,6, 0,7, 1,11, 2,0 }, 4, 25, "Straight" },
+			new object[] { new float[] { 0,3, 1,4,  2,4, 3,5, 0,6, 1,7, 2,11 }, 4, 25, "Straight" },
+			new object[] { new float[] { 0,0, 1,1,  2,2, 3,3, 0,4, 1,5, 2,11 }, 4, 15, "Straight" },
+			// Ace to five, the ace below the two.
+			new object[] { new float[] { 0,12, 1,0,  2,1, 3,2, 0,3, 1,8, 2,10 }, 4, 5, "Straight" },
 			new object[] { new float[] { 0,10, 1,10,  2,10, 3,2, 0,5, 1,7, 2,12 }, 3, 30, "Three of\na Kind" },
 			new object[] { new float[] { 0,2, 1,9,  2,2, 3,9, 0,5, 1,7, 2,12 }, 2, 22, "Two Pair" },
 			new object[] { new float[] { 0,5, 1,9,  2,5, 3,0, 0,2, 1,7, 2,12 }, 1, 10, "Pair" },
