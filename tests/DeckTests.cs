@@ -30,4 +30,22 @@ public class DeckTests
 		Assert.Equal(52, new HashSet<Vector2>(again).Count);
 		Assert.All(dealt, card => Assert.Contains(card, again));
 	}
+
+	[Fact]
+	public void EverySuitAndRankIsDealtAsOften()
+	{
+		datas.Data data = new GameObject("data").AddComponent<datas.Data>();
+		int[] suits = new int[4];
+		int[] ranks = new int[13];
+		for (int i = 0; i < 5200; i++)
+		{
+			data.DelCard();
+			Vector2 card = data._Deal();
+			suits[(int)card.x]++;
+			ranks[(int)card.y]++;
+		}
+		// 1300 a suit and 400 a rank, more than five deviations wide.
+		Assert.All(suits, n => Assert.InRange(n, 1100, 1500));
+		Assert.All(ranks, n => Assert.InRange(n, 300, 500));
+	}
 }

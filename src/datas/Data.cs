@@ -29,13 +29,13 @@ namespace datas
 		
 		
 		/// <summary>
-		/// Picks a random (suit 0..3, rank 0..12) and redraws on a repeat. Rounding makes the end
-		/// values half as likely as the middle ones. With all 52 dealt it never returns.
+		/// Picks a random (suit 0..3, rank 0..12), each value as likely, and redraws on a repeat.
+		/// With all 52 dealt it never returns.
 		/// </summary>
 		public Vector2 _Deal () {
 			
-			int card = (int)Mathf.Round(Random.Range( 0f, 3f));
-			int card1 = (int)Mathf.Round(Random.Range( 0f, 12f));
+			int card = Random.Range(0, 4);
+			int card1 = Random.Range(0, 13);
 			bool a = true;
 			cards2 = new Vector2 (card, card1);
 			foreach (Card cardTemp in cards) {

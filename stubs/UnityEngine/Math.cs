@@ -58,7 +58,6 @@ namespace UnityEngine
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		/// <summary>Halves go to the even number, as Math.Round.</summary>
-		public static float Round(float f) { return (float)Math.Round(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 		public static int Max(params int[] values) { return System.Linq.Enumerable.Max(values); }
 	}
@@ -71,6 +70,12 @@ namespace UnityEngine
 		public static float Range(float min, float max)
 		{
 			return min + (float)source.NextDouble() * (max - min);
+		}
+
+		/// <summary>An int from min to max, max left out.</summary>
+		public static int Range(int min, int max)
+		{
+			return source.Next(min, max);
 		}
 	}
 }
