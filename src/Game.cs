@@ -1050,7 +1050,7 @@ public class Game : MonoBehaviour
 						
 						// A draw short of the call to the highest bet still in is raised to that
 						// call, so a raise never falls below the call nor takes chips back.
-						int p = Mathf.Max(you.Out ? 0 : you.raise, melissa.Out ? 0 : melissa.raise, laura.Out ? 0 : laura.raise, sydney.Out ? 0 : sydney.raise, kelly.Out ? 0 : kelly.raise);
+						int p = HighestBet();
 						if (k < p - melissa.raise) k = p - melissa.raise;
 						
 						// Caps the raise at the stack, so cash never goes negative.
@@ -1134,7 +1134,7 @@ public class Game : MonoBehaviour
 						
 						k = k*5;
 						
-						int p = Mathf.Max(you.Out ? 0 : you.raise, melissa.Out ? 0 : melissa.raise, laura.Out ? 0 : laura.raise, sydney.Out ? 0 : sydney.raise, kelly.Out ? 0 : kelly.raise);
+						int p = HighestBet();
 						if (k < p - laura.raise) k = p - laura.raise;
 						
 						if (k > laura.cash) k = laura.cash;
@@ -1217,7 +1217,7 @@ public class Game : MonoBehaviour
 						
 						k = k*5;
 						
-						int p = Mathf.Max(you.Out ? 0 : you.raise, melissa.Out ? 0 : melissa.raise, laura.Out ? 0 : laura.raise, sydney.Out ? 0 : sydney.raise, kelly.Out ? 0 : kelly.raise);
+						int p = HighestBet();
 						if (k < p - sydney.raise) k = p - sydney.raise;
 						
 						if (k > sydney.cash) k = sydney.cash;
@@ -1300,7 +1300,7 @@ public class Game : MonoBehaviour
 						
 						k = k*5;
 						
-						int p = Mathf.Max(you.Out ? 0 : you.raise, melissa.Out ? 0 : melissa.raise, laura.Out ? 0 : laura.raise, sydney.Out ? 0 : sydney.raise, kelly.Out ? 0 : kelly.raise);
+						int p = HighestBet();
 						if (k < p - kelly.raise) k = p - kelly.raise;
 						
 						if (k > kelly.cash) k = kelly.cash;
@@ -1883,6 +1883,14 @@ public class Game : MonoBehaviour
 				GameState = 5;
 			}
 		}
+    }
+
+    /// <summary>
+    /// The highest bet among seats still in, the call that a computer raise must at least reach.
+    /// </summary>
+    int HighestBet()
+    {
+        return Mathf.Max(you.Out ? 0 : you.raise, melissa.Out ? 0 : melissa.raise, laura.Out ? 0 : laura.raise, sydney.Out ? 0 : sydney.raise, kelly.Out ? 0 : kelly.raise);
     }
 
     /// <summary>
