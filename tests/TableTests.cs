@@ -219,23 +219,7 @@ public class TableTests
 	}
 
 	[Fact]
-	public void AComputerSeatCallsRatherThanFoldTheTableBelowThree()
-	{
-		Table t = Host.NewTable();
-		Game.GameState = 4;
-		Game.players = 3;
-		for (int i = 0; i < 40; i++)
-		{
-			t.laura.activ = false;
-			t.melissa.activ = true;
-			t.game.UpdateLogic();
-			Assert.False(t.melissa.Out);
-			Assert.True(t.laura.activ);
-		}
-	}
-
-	[Fact]
-	public void AComputerBetsAtLeastTheHighestBetStillIn()
+	public void AComputerSeatCallsRatherThanFoldTheTableBelowThreeAndBetsAtLeastTheHighestBet()
 	{
 		Table t = Host.NewTable();
 		Game.GameState = 4;
@@ -250,6 +234,8 @@ public class TableTests
 			t.laura.activ = false;
 			t.melissa.activ = true;
 			t.game.UpdateLogic();
+			Assert.False(t.melissa.Out);
+			Assert.True(t.laura.activ);
 			Assert.InRange(t.melissa.raise, 100, 2000);
 			Assert.Equal(2000, t.melissa.raise + t.melissa.cash);
 		}
